@@ -1,0 +1,11 @@
+using System;
+
+namespace GooglePlayGames
+{
+    public class PluginVersion
+    {
+        public const int VersionInt = 2306;
+        public const String VersionString = "0.9.02";
+        public const long MinGmsCoreVersionCode = 4452000;
+    }
+}
