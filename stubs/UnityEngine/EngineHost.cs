@@ -28,6 +28,8 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, string> javaAnswers = new Dictionary<string, string>();
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		internal static string guiPress;
+		// Frames of 0.02 s add up in float; a timer due within this much is due.
+		const float Epsilon = 1e-4f;
 		static bool building;
 		internal static string pendingLevel;
 		internal static int loadedLevel;
@@ -65,7 +67,7 @@ namespace UnityEngine
 			PlayerPrefs.Load();
 		}
 
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
+		public static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 
 		static List<MonoBehaviour> Behaviours()
 		{
@@ -333,7 +335,7 @@ namespace UnityEngine
 					Call(b, "Update");
 			foreach (Animation a in Live().SelectMany(g => g.components).OfType<Animation>().Where(a => a.enabled).ToList())
 				a.Advance(Time.deltaTime);
-			foreach (Timer t in timers.Where(t => t.at <= Time.time).OrderBy(t => t.at).ToList())
+			foreach (Timer t in timers.Where(t => t.at <= Time.time + Epsilon).OrderBy(t => t.at).ToList())
 			{
 				if (t.owner.destroyed || !timers.Contains(t))
 					timers.Remove(t);
@@ -356,7 +358,7 @@ namespace UnityEngine
 					Call(b, "OnGUI");
 			guiPress = null;
 			keys.Clear();
-			foreach (KeyValuePair<Object, float> d in destroys.Where(d => d.Value <= Time.time).ToList())
+			foreach (KeyValuePair<Object, float> d in destroys.Where(d => d.Value <= Time.time + Epsilon).ToList())
 			{
 				destroys.Remove(d);
 				Remove(d.Key);

@@ -1,0 +1,57 @@
+// Test helper: a fresh start of the program, as a new process would have, driven by host commands.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	static readonly Dictionary<FieldInfo, object> launch = new Dictionary<FieldInfo, object>();
+
+	/// <summary>Starts the level with no saved progress and the scripts' statics as at launch.</summary>
+	public static void Fresh(string level = "Main Menu", bool keepPrefs = false)
+	{
+		if (!keepPrefs)
+			File.Delete("PlayerPrefs.txt");
+		EngineHost.Reset();
+		if (launch.Count == 0)
+			foreach (Type t in typeof(Game).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+			{
+				RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+					launch[f] = Copy(f.GetValue(null));
+			}
+		foreach (KeyValuePair<FieldInfo, object> f in launch)
+			f.Key.SetValue(null, Copy(f.Value));
+		Host.Program.Start(level);
+	}
+
+	static object Copy(object value)
+	{
+		return value is Array ? ((Array)value).Clone() : value;
+	}
+
+	/// <summary>Runs host commands and returns what they printed.</summary>
+	public static string Do(params string[] commands)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			foreach (string command in commands)
+				Host.Program.Command(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+}
