@@ -24,7 +24,14 @@ namespace Host
 		public static void Start(string level)
 		{
 			Scenes.Register();
+			Load(level);
+		}
+
+		// As on a device, the first frame of a level runs before any input.
+		static void Load(string level)
+		{
 			EngineHost.LoadLevelNow(level);
+			EngineHost.Step(0.02f);
 		}
 
 		public static void Run(TextReader input)
@@ -69,7 +76,7 @@ namespace Host
 					Call(arg, words.Skip(2).ToArray());
 					break;
 				case "load":
-					EngineHost.LoadLevelNow(string.Join(" ", words.Skip(1)));
+					Load(string.Join(" ", words.Skip(1)));
 					break;
 				case "show":
 					Show();

@@ -15,7 +15,10 @@ public class GooglePlayScript : MonoBehaviour {
 		
 	}
 	void Start () {
-
+		PlayGamesPlatform.Activate();
+		Social.localUser.Authenticate((bool success) => {
+			isPlayerAuthenticated = success;
+		});
 	}
 	internal static void SubmitScore (int score) {
 		if(!isPlayerAuthenticated)

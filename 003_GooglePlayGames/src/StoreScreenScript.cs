@@ -42,6 +42,7 @@ public class StoreScreenScript : MonoBehaviour
 	private void Start()
 	{
 		buttonAudio = GameObject.Find("Button Tap Sound").GetComponent<AudioSource>();
+		PopulateStore();
 		// The requested purchase starts 1 s after the store starts.
 		Invoke("CheckForRequestedIAP", 1f);
 	}

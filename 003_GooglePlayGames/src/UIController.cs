@@ -36,7 +36,7 @@ public class UIController : MonoBehaviour {
 	
 	private void Start ()
 	{
-		bestScoreText.text = "Best: " + Game.highScore.ToString();
+		bestScoreText.text = "Best: " + Game.BestScore;
 		
 		StartPfxAnimation();
 	}

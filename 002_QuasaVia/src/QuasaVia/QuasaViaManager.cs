@@ -22,6 +22,7 @@ namespace QuasaVia
 			// Plugin messages reach AdLoaded and AdDisplayed only under this exact object name.
 			gameObject.name = "QuasaViaManager";
 			DontDestroyOnLoad (gameObject);
+			QuasaViaBinding.QuasaViaBindingInstance ();
 		}
 	
 		/*
