@@ -15,7 +15,7 @@ static class Play
 	static readonly Dictionary<FieldInfo, object> launch = new Dictionary<FieldInfo, object>();
 
 	/// <summary>Starts the level with no saved progress and the scripts' statics as at launch.</summary>
-	public static void Fresh(string level = "Main Menu", bool keepPrefs = false)
+	public static string Fresh(string level = "Main Menu", bool keepPrefs = false)
 	{
 		if (!keepPrefs)
 			File.Delete("PlayerPrefs.txt");
@@ -29,7 +29,7 @@ static class Play
 			}
 		foreach (KeyValuePair<FieldInfo, object> f in launch)
 			f.Key.SetValue(null, Copy(f.Value));
-		Host.Program.Start(level);
+		return Capture(() => Host.Program.Start(level));
 	}
 
 	static object Copy(object value)
@@ -37,16 +37,29 @@ static class Play
 		return value is Array ? ((Array)value).Clone() : value;
 	}
 
+	public const string Tap = "send \"Game Play GUI\" HitButtonClicked";
+
+	/// <summary>A fresh menu, then Game Play loaded; the first ball is bowled 3.75 s after it starts.</summary>
+	public static void Innings()
+	{
+		Fresh();
+		Do("load \"Game Play\"");
+	}
+
 	/// <summary>Runs host commands and returns what they printed.</summary>
 	public static string Do(params string[] commands)
+	{
+		return Capture(() => Array.ForEach(commands, Host.Program.Command));
+	}
+
+	public static string Capture(Action action)
 	{
 		StringWriter output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
 		try
 		{
-			foreach (string command in commands)
-				Host.Program.Command(command);
+			action();
 		}
 		finally
 		{
