@@ -69,9 +69,15 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 
+		// The components of type T on active objects, as a list that later changes to the scene leave alone.
+		internal static List<T> LiveComponents<T>() where T : Component
+		{
+			return Live().SelectMany(g => g.components).OfType<T>().Where(c => !c.destroyed).ToList();
+		}
+
 		static List<MonoBehaviour> Behaviours()
 		{
-			return Live().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled && b.awake).ToList();
+			return LiveComponents<MonoBehaviour>().Where(b => b.enabled && b.awake).ToList();
 		}
 
 		static bool Runs(Behaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
@@ -290,8 +296,9 @@ namespace UnityEngine
 			for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					Object value = f.GetValue(c) as Object;
-					Object[] array = f.GetValue(c) as Object[];
+					object field = f.GetValue(c);
+					Object value = field as Object;
+					Object[] array = field as Object[];
 					if (!ReferenceEquals(value, null) && map.ContainsKey(value))
 						f.SetValue(c, map[value]);
 					else if (array != null && array.Any(o => !ReferenceEquals(o, null) && map.ContainsKey(o)))
@@ -333,7 +340,7 @@ namespace UnityEngine
 			foreach (Behaviour b in Behaviours())
 				if (b.started && Runs(b))
 					Call(b, "Update");
-			foreach (Animation a in Live().SelectMany(g => g.components).OfType<Animation>().Where(a => a.enabled).ToList())
+			foreach (Animation a in LiveComponents<Animation>().Where(a => a.enabled))
 				a.Advance(Time.deltaTime);
 			foreach (Timer t in timers.Where(t => t.at <= Time.time + Epsilon).OrderBy(t => t.at).ToList())
 			{
@@ -374,9 +381,9 @@ namespace UnityEngine
 		// Each rigidbody moves by its velocity; OnTriggerEnter goes to both objects when boxes start to overlap.
 		static void Physics()
 		{
-			List<Collider> colliders = Live().SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed).ToList();
+			List<Collider> colliders = LiveComponents<Collider>().Where(c => c.enabled).ToList();
 			contacts.RemoveWhere(p => !colliders.Contains(p.Item1) || !colliders.Contains(p.Item2));
-			foreach (Rigidbody body in Live().SelectMany(g => g.components).OfType<Rigidbody>().ToList())
+			foreach (Rigidbody body in LiveComponents<Rigidbody>())
 			{
 				body.transform.position += body.velocity * Time.deltaTime;
 				Collider mine = body.collider;

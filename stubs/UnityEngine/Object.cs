@@ -40,7 +40,7 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			Component[] found = EngineHost.Live().SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
+			Component[] found = EngineHost.LiveComponents<Component>().Where(type.IsInstanceOfType).ToArray();
 			Object[] result = (Object[])Array.CreateInstance(type, found.Length);
 			Array.Copy(found, result, found.Length);
 			return result;
