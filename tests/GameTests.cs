@@ -94,6 +94,11 @@ public class GameTests
 		Play.Do("send \"Game Play GUI\" GamePauseButtonClicked", "send \"Pause Screen(Clone)\" MainMenuButtonClicked", "wait 0.1");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Contains("GUI Camera: (20.0, 0.0, 10.0)", Play.Do("show"));
+
+		Play.Do("load \"Game Play\"", "wait 2", "send \"Game Play GUI\" GamePauseButtonClicked", "send \"Pause Screen(Clone)\" ShopButtonClicked", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(UIPanelManager.SHOW_MODE.BringInBack, FaderScript.instance.faderPanel.shownMode);
 	}
 
 	[Fact]
@@ -111,6 +116,11 @@ public class GameTests
 		Assert.Contains("Music Text: Music On", shown);
 		Assert.False(GameObject.Find("Music").GetComponent<AudioSource>().mute);
 		Assert.True(GameObject.Find("Button Tap Sound").GetComponent<AudioSource>().mute);
+
+		Play.Do("load \"Game Play\"", "wait 1", "send \"Game Play GUI\" GamePauseButtonClicked", "wait 0.1");
+		PauseScreenScript pause = GameObject.Find("Pause Screen(Clone)").GetComponent<PauseScreenScript>();
+		Assert.Equal(1, pause.soundButton.StateNum);
+		Assert.Equal(0, pause.musicButton.StateNum);
 	}
 
 	[Fact]
@@ -130,6 +140,7 @@ public class GameTests
 		Play.Fresh(keepPrefs: true);
 		Assert.Equal("0", Game.BestScore);
 		Assert.Equal(0, Game.playerUnlockedStatus[3]);
+		Assert.Equal(Vector3.zero, Game.countryStats[8]);
 	}
 
 	[Fact]

@@ -45,6 +45,7 @@ public class Game : MonoBehaviour {
 		highScore = 0;
 		BestScore = "0";
 		spinCount = 0;
+		countryStats = new Vector3[totalCountryIngame];
 		IAPList.Reset();
 		SaveGameSettings();
 	}

@@ -11,6 +11,7 @@ public class PauseScreenScript : MonoBehaviour
 	{
 		// Places the pause screen at x = 20, z = 3 when it is created.
 		transform.position = new Vector3(20,0,3);
+		SetAudioButtons();
 	}
 	
 	
@@ -31,7 +32,7 @@ public class PauseScreenScript : MonoBehaviour
 	
 	void PauseGame()
 	{
-		// Freezes scaled time until a resume, restart or main-menu click sets it back to 1.
+		// Freezes scaled time until a resume, restart, main-menu or shop click sets it back to 1.
 		Time.timeScale = 0;
 	}
 	
@@ -68,6 +69,7 @@ public class PauseScreenScript : MonoBehaviour
 	
 	void ShopButtonClicked()
 	{
+		Time.timeScale = 1f;
 		Application.LoadLevel("Store");
 	}
 	
