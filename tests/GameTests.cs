@@ -38,6 +38,7 @@ public class GameTests
 		Assert.Contains("Left Flag texture: New Zealand Flag", shown);
 		Assert.DoesNotContain("Right Flag texture: New Zealand Flag", shown);
 		Assert.Equal("NewZealand Idle", PlayerAnimationEventScript.instance.selectedPlayerTexture[0].name);
+		Assert.Equal("64", GameManager.instance.previousBest);
 	}
 
 	[Fact]

@@ -23,7 +23,7 @@ public class PluginTests
 	}
 
 	[Fact]
-	public void TournamentInfoEnablesOnlyOnExactlyTrueAndNeedsASubscriber()
+	public void TournamentInfoEnablesOnlyOnExactlyTrueWithOrWithoutASubscriber()
 	{
 		Play.Fresh("Demo");
 		Assert.Contains("App is Tournament Enabled", Play.Do("send AppprixManager OnTournamentInfoFetched true"));
@@ -32,8 +32,8 @@ public class PluginTests
 		Assert.False(AppprixManager.shouldShowTournamentButton);
 
 		Play.Do("send AppprixManager OnTournamentInfoFetched true", "load \"Main Menu\"");
-		Assert.Contains("Error : Cannot Fetch Tournaments", Play.Do("send AppprixManager OnTournamentInfoFetched false"));
-		Assert.True(AppprixManager.shouldShowTournamentButton);
+		Assert.Contains("No Listener For Tournament Info", Play.Do("send AppprixManager OnTournamentInfoFetched false"));
+		Assert.False(AppprixManager.shouldShowTournamentButton);
 	}
 
 	[Fact]

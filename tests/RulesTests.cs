@@ -97,9 +97,18 @@ public class RulesTests
 	}
 
 	[Fact]
+	public void TimeGaugeRunsOutAndEndsTheRound()
+	{
+		Play.Innings();
+		Play.Do("wait 1", "call GameManager.instance.StartGame", "call TimeManager.instance.StartUpdatingTime", "call TimeManager.instance.currentTime 0.3", "wait 1.5");
+		Assert.Equal(Game.GameState.GameOver, Game.gameState);
+	}
+
+	[Fact]
 	public void FormattedStringBreaksLongLines()
 	{
 		Assert.Equal("the quick\nbrown fox", Game.GetFormattedString("the quick brown fox", 9));
+		Assert.Equal("aaaa\nbbb cc", Game.GetFormattedString("aaaa bbb cc", 7));
 	}
 
 	[Fact]

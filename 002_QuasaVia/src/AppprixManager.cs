@@ -39,8 +39,8 @@ public class AppprixManager : MonoBehaviour
 	
 	void OnTournamentInfoFetched (string showTournamentButton)
 	{
-		// With no subscriber, shouldShowTournamentButton keeps its old value and only the error
-		// line is logged.
+		// The flag is set whether or not anything subscribes; subscribers are then told.
+		shouldShowTournamentButton = showTournamentButton=="true";
 		if (onTournamentInfoFetched != null) {
 			
 			// Only the exact text "true" enables tournaments. "True" or an empty string counts as
@@ -55,7 +55,7 @@ public class AppprixManager : MonoBehaviour
 				onTournamentInfoFetched( false );
 			}
 		} else {
-			Debug.Log("Error : Cannot Fetch Tournaments");
+			Debug.Log("No Listener For Tournament Info");
 		}
 
 	}

@@ -151,10 +151,10 @@ public class Game : MonoBehaviour {
 		int lineLength=0;
 		string[] ss = missionText.Split(' ');
 		for (int i= 0; i < ss.Length; i++) {
-			lineLength+=ss[i].Length;
+			lineLength+=ss[i].Length+(i!=0 ? 1 : 0);
 			if (lineLength>maxLetterInOneLine){
 				formattedString+="\n";
-				lineLength=0;
+				lineLength=ss[i].Length;
 			}	else if (i!=0) {
 				formattedString+=" ";
 			}

@@ -41,7 +41,7 @@ public class GameManager : MonoBehaviour {
 
 	void Start () {
 		initialBestScore=Game.highScore;
-		previousBest=Game.countryStats[Game.SelectedCountryIndex].ToString();
+		previousBest=((int)Game.countryStats[Game.SelectedCountryIndex].x).ToString();
 		Game.gameState = Game.GameState.Start;
 		// First call at 4 s, then every 30 s, so the ball limit rises during play.
 		InvokeRepeating("IncreaseBallSpeed",4.0f,30.0f);

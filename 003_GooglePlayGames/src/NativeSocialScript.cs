@@ -29,11 +29,11 @@ public class NativeSocialScript : MonoBehaviour {
 
 		if(int.Parse(Game.BestScore) > 1)
 		{
-			text = "I Scored " + Game.BestScore + " Runs in Super Cricket !!" ;
+			text = "I Scored " + Game.BestScore + " Runs in " + text + " !!" ;
 		}
 		else
 		{
-			text = "I Scored " + Game.BestScore + " Run in Super Cricket !!" ;
+			text = "I Scored " + Game.BestScore + " Run in " + text + " !!" ;
 		}
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), text);
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), URL);

@@ -32,7 +32,7 @@ public class TimeManager : MonoBehaviour {
 
 	internal void StartUpdatingTime()
 	{
-		// Checks every 0.1 s, but only while Playing. GameIsOver is called once, because the
+		// Takes 0.1 s off the gauge every 0.1 s, but only while Playing. GameIsOver is called once, because the
 		// repeat is cancelled first.
 		InvokeRepeating("UpdateTime",0.5f,0.1f);
 	}
@@ -42,6 +42,7 @@ public class TimeManager : MonoBehaviour {
 		if(Game.gameState != Game.GameState.Playing)
 			return;
 
+		currentTime -= 0.1f;
 		slider.Value = currentTime/maxTime;
 
 		if(currentTime <= 0)
