@@ -32,8 +32,8 @@ public class TimeManager : MonoBehaviour {
 
 	internal void StartUpdatingTime()
 	{
-		// Takes 0.1 s off the gauge every 0.1 s, but only while Playing. GameIsOver is called once, because the
-		// repeat is cancelled first.
+		// Takes 0.1 s off the gauge every 0.1 s, but only while Playing. GameIsOver is called once,
+		// because the repeat is cancelled first.
 		InvokeRepeating("UpdateTime",0.5f,0.1f);
 	}
 	
