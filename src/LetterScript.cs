@@ -22,7 +22,7 @@ public class LetterScript : MonoBehaviour
 		}
 		initialPoint = transform.localPosition;
 		// Converts degrees to radians and negates them. For example, 90 becomes about -1.5708.
-		angle = 0.0174532923847f * angle * -1.0f;
+		angle = Mathf.Deg2Rad * angle * -1.0f;
 		// This second flip is unconditional, so direction may be flipped twice in Start.
 		if( Random.value < 0.5)
 		{

@@ -55,6 +55,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = PI * 2f / 360f;
 		public static float Round(float f) { return (float)Math.Round(f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Max(0, Math.Min(1, t)); }
 		public static float Abs(float f) { return Math.Abs(f); }
