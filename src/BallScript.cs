@@ -69,7 +69,7 @@ public class BallScript : MonoBehaviour {
 						hitDirection.x = Random.Range(-1, -2);
 						hitDirection.y = Random.Range(0.2f, 1.1f);
 						
-						rigidbody.velocity = hitDirection * (float)Random.Range(9, 11);
+						rigidbody.velocity = hitDirection * Random.Range(9, 11);
 						check = true;			
 						
 						SoundFxManager.instance.batHitSound.Play();

@@ -73,13 +73,9 @@ public class GameOverPopupScript : MonoBehaviour {
 			Game.countryStats[Game.SelectedCountryIndex].x=int.Parse(GameManager.instance.currentScore);
 		}
 		if(int.Parse(GameManager.instance.currentScore) >= 100){
-			float noOf100=Game.countryStats[Game.SelectedCountryIndex].y;
-			noOf100=noOf100+1;
-			Game.countryStats[Game.SelectedCountryIndex].y=noOf100;
+			Game.countryStats[Game.SelectedCountryIndex].y++;
 		}else if(int.Parse(GameManager.instance.currentScore) >= 50){
-			float noOf50=Game.countryStats[Game.SelectedCountryIndex].z;
-			noOf50=noOf50+1;
-			Game.countryStats[Game.SelectedCountryIndex].z=noOf50;
+			Game.countryStats[Game.SelectedCountryIndex].z++;
 		}
 		Game.SaveGameSettings();
 	}

@@ -70,11 +70,11 @@ public class GameUIController : MonoBehaviour {
 
 	internal void ShowGameFinishedPopup()
 	{
-		GameObject go = (GameObject)Instantiate(gameFinishPopupPrefab , Vector3.zero , Quaternion.identity);
+		Instantiate(gameFinishPopupPrefab , Vector3.zero , Quaternion.identity);
 	}
 
 	internal void ShowGameOverPopup()
 	{
-		GameObject go = (GameObject)Instantiate(gameOverPopupPrefab , Vector3.zero , Quaternion.identity);
+		Instantiate(gameOverPopupPrefab , Vector3.zero , Quaternion.identity);
 	}
 }
