@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The game's jobs, one short test each, through the host's scenes.
+// The game's jobs, through the host's scenes.
 public class GameTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using QuasaVia;
 using UnityEngine;
 using Xunit;
 
-// The plugin wrappers of 001_CalraTraPlatform and 002_QuasaVia, as the game and their demo join them.
+// The plugin wrappers, CalraTra.Platform, Appprix and QuasaVia, as the game and their demo join them.
 public class PluginTests
 {
 	[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plugin: PlayGamesPlatform (the social platform, on the client
-// that the first commit's PlayGamesClientFactory picks), IPlayGamesClient, DummyClient (the
+// that PlayGamesClientFactory picks), IPlayGamesClient, DummyClient (the
 // editor's, never signed in) and AndroidClient (a plain sign-in stand-in that signs in, keeps the
 // best score per leaderboard and prints the board).
 using System;
