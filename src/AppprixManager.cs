@@ -71,9 +71,7 @@ public class AppprixManager : MonoBehaviour
 		int currentScore = int.Parse(currentScoreString);
 		
 		currentScore += increment;
-		currentScoreString = currentScore.ToString();
-			
-		return currentScoreString;
+		return currentScore.ToString();
 	}
 
 }

@@ -230,7 +230,7 @@ public class GamePlayGUI : MonoBehaviour {
 		if(noOfBallInHand == 0){
 			return;
 		}
-		float strikeRate=float.Parse(((currentScore/noOfBallInHand)*100).ToString());
+		float strikeRate=(currentScore/noOfBallInHand)*100;
 		strikeRate=Mathf.Round(strikeRate);
 		GameManager.instance.playerStrikeRate=strikeRate.ToString();
 		playerStrikeRate.text="S/R "+strikeRate.ToString();
