@@ -39,8 +39,6 @@ public class AppprixManager : MonoBehaviour
 	
 	void OnTournamentInfoFetched (string showTournamentButton)
 	{
-		// The flag is set whether or not anything subscribes; subscribers are then told.
-		shouldShowTournamentButton = showTournamentButton=="true";
 		if (onTournamentInfoFetched != null) {
 			
 			// Only the exact text "true" enables tournaments. "True" or an empty string counts as
@@ -55,6 +53,8 @@ public class AppprixManager : MonoBehaviour
 				onTournamentInfoFetched( false );
 			}
 		} else {
+			// With no subscriber the flag is still set, by the same rule.
+			shouldShowTournamentButton = showTournamentButton=="true";
 			Debug.Log("No Listener For Tournament Info");
 		}
 
